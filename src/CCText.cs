@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CCText : MonoBehaviour {
+	public CCTextModifier Modifier;
+
+	public void UpdateText() {
+		if (Modifier != null) {
+			Modifier.Modify(this);
+		}
+	}
+}
