@@ -46,7 +46,7 @@ public class EnemyFollowPosition : MonoBehaviour {
 	/// copies that position to the enemy object.
 	/// </summary>
 	private void MoveToGround() {
-		RaycastHit2D hit = Physics2D.Raycast(myTransform.position, -Vector2.up, 1.0f, myMovementScript.WallLayers);
+		RaycastHit2D hit = Physics2D.Raycast(myTransform.position, -Vector2.up, 1.0f, myMovementScript != null ? myMovementScript.WallLayers : 0);
 		if (hit.collider != null) {
 			// Puts the collider's bottom on the surface top, keeping the pivot's offset from the
 			// collider centre. Example: surface top 2, half height 0.5, centre 0.1 above pivot
@@ -60,7 +60,7 @@ public class EnemyFollowPosition : MonoBehaviour {
 	void Update() {
 		// Falling starts only when downward speed exceeds 0.5 and no jump is running, so a jump's
 		// own descent does not count as a fall.
-		if (myRigidbody.velocity.y < -0.5f && !myMovementScript.currentlyJumping && !currentlyFalling) {
+		if (myRigidbody.velocity.y < -0.5f && (myMovementScript == null || !myMovementScript.currentlyJumping) && !currentlyFalling) {
 			InitFalling();
 		} else if (currentlyFalling) {
 			if (SoccerUtilities.IsApproximatelyEqual(myRigidbody.velocity.y, 0.0f, 0.01f)) {

@@ -4,7 +4,7 @@ using miberen;
 using Xunit;
 using static Scene;
 
-// The stand-in's scene is static: the tests of this one class run one at a time.
+// The stand-in's scene is static: these tests run one at a time.
 public class GameTests {
 	[Fact]
 	public void GamepadHintsFollowANamedGamepadAndEnableFalseInvertsRenderers() {
@@ -86,6 +86,9 @@ public class GameTests {
 		BalancingScript balance = new GameObject("Balance").AddComponent<BalancingScript>();
 		Land(body, balance, "BalancePlatform");
 		Assert.Contains(body, balance.objectsOnPlatform);
+		Set(body.GetComponent<EnemyFollowPosition>(), "myMovementScript", null).Init();
+		Fall(body, -3);
+		Assert.Equal(-1, body.transform.localScale.x);
 	}
 
 	[Fact]

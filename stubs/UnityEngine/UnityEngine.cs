@@ -116,7 +116,7 @@ namespace UnityEngine {
 	public struct RaycastHit2D { public Collider2D collider; }
 
 	public static class Physics2D {
-		// The nearest active box on a layer in the mask that the ray meets within distance.
+		// The nearest active box in the mask that the ray meets.
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) {
 			RaycastHit2D hit = new RaycastHit2D();
 			foreach (Collider2D box in Object.FindObjectsOfType(typeof(Collider2D))) {
@@ -132,7 +132,7 @@ namespace UnityEngine {
 			return hit;
 		}
 
-		// Where the ray is between the box's two sides on one axis (infinite along a parallel ray).
+		// Where the ray is between the box's two sides on one axis.
 		static (float enter, float leave) Slab(float origin, float direction, float center, float extent) {
 			float near = (center - extent - origin) / direction, far = (center + extent - origin) / direction;
 			return (Math.Min(near, far), Math.Max(near, far));
