@@ -40,7 +40,7 @@ namespace galrerel {
 		/// The first argument is the pressed button index: 0 runs the cancel action, 1 runs the
 		/// default action, and any other index does nothing.
 		/// </summary>
-		public void OnNativeMessageReceived(int messageIdentifider, string moduleIdentifier, string[] messageArguments, byte[] binaryData) {
+		public void OnNativeMessageReceived(int messageIdentifier, string moduleIdentifier, string[] messageArguments, byte[] binaryData) {
 			int returnedButton = Convert.ToInt32(messageArguments[0]);
 			
 			if(returnedButton == 0 && mCancelAction != null) {

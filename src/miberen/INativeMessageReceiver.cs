@@ -1,5 +1,5 @@
 namespace miberen {
 	public interface INativeMessageReceiver {
-		void OnNativeMessageReceived(int messageIdentifider, string moduleIdentifier, string[] messageArguments, byte[] binaryData);
+		void OnNativeMessageReceived(int messageIdentifier, string moduleIdentifier, string[] messageArguments, byte[] binaryData);
 	}
 }
