@@ -1,4 +1,4 @@
-// Plays the engine's and the phone's part for each job and prints what the scripts did.
+// Plays the engine's and the phone's part and prints what each script did.
 using System;
 using System.Reflection;
 using UnityEngine;
